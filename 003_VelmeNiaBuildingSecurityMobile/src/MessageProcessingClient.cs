@@ -24,6 +24,10 @@ namespace VelmeNia.BuildingSecurity.Mobile
 		private event Action<DateTimeOffset> SourceServerDisconnectionUpdateReceived;
 		private event Action SignalrDisconnectionUpdateReceived;
 		private event Action UnauthorizationUpdateReceived;
+		public MessageProcessingClient(Uri baseUrl, System.Net.CookieContainer cookieContainer, string appName)
+			: this(new HubConnection(baseUrl.ToString()) { CookieContainer = cookieContainer }, appName)
+		{
+		}
 		public MessageProcessingClient(HubConnection hubConnection, string appName)
 		{
 			_appName = appName;
