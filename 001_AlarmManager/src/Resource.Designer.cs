@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesigner("AlarmManager.Resource", IsApplication=true)]
+
 namespace AlarmManager
 {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
@@ -354,12 +356,16 @@ namespace AlarmManager
 			public const int abc_search_url_text_normal = 2131099648;
 			public const int abc_search_url_text_pressed = 2131099650;
 			public const int abc_search_url_text_selected = 2131099649;
+			public const int black = 2131099658;
 			public const int dark_grey = 2131099654;
+			public const int grey = 2131099659;
 			public const int guardsman_red = 2131099656;
 			public const int light_blue = 2131099652;
 			public const int light_grey = 2131099653;
 			public const int logo_blue = 2131099651;
 			public const int pigeon_post_blue = 2131099655;
+			public const int red = 2131099660;
+			public const int white = 2131099661;
 			
 			static Color()
 			{
@@ -496,18 +502,24 @@ namespace AlarmManager
 			public const int abc_textfield_searchview_holo_light = 2130837588;
 			public const int abc_textfield_searchview_right_holo_dark = 2130837589;
 			public const int abc_textfield_searchview_right_holo_light = 2130837590;
+			public const int bell_blue_not_selected = 2130837633;
+			public const int bell_grey_not_selected = 2130837634;
+			public const int bell_pink_not_selected = 2130837635;
+			public const int blue_filled_circle = 2130837636;
 			public const int btn_default_disabled = 2130837591;
 			public const int btn_default_disabled_focused = 2130837592;
 			public const int btn_default_focused = 2130837593;
 			public const int btn_default_normal = 2130837594;
 			public const int btn_default_pressed = 2130837595;
 			public const int button_selector = 2130837596;
+			public const int circle = 2130837637;
 			public const int edit_text_activated = 2130837597;
 			public const int edit_text_default = 2130837598;
 			public const int edit_text_disabled = 2130837599;
 			public const int edit_text_disabled_focused = 2130837600;
 			public const int edit_text_focused = 2130837601;
 			public const int edit_text_selector = 2130837602;
+			public const int grey_filled_circle = 2130837638;
 			public const int ic_action_accept = 2130837603;
 			public const int ic_action_back = 2130837604;
 			public const int ic_action_new_event = 2130837605;
@@ -526,6 +538,7 @@ namespace AlarmManager
 			public const int ic_successstatus = 2130837618;
 			public const int ic_transparent = 2130837619;
 			public const int ic_transparent_bg = 2130837620;
+			public const int pink_filled_circle = 2130837639;
 			public const int roundedbg = 2130837621;
 			public const int roundedbgdark = 2130837622;
 			public const int RowButtonShape = 2130837623;
@@ -552,7 +565,18 @@ namespace AlarmManager
 		public partial class Id
 		{
 			
+			public const int AckAlarmDetailMenuItem = 2131296367;
 			public const int AckAlarms = 2131296335;
+			public const int AlarmDescription = 2131296368;
+			public const int AlarmDetailAlarmDescriptionText = 2131296369;
+			public const int AlarmDetailAlarmStateText = 2131296370;
+			public const int AlarmDetailCategoryText = 2131296371;
+			public const int AlarmDetailDateText = 2131296372;
+			public const int AlarmDetailHistoryListView = 2131296373;
+			public const int AlarmDetailPriorityIndicatorBottom = 2131296374;
+			public const int AlarmDetailPriorityIndicatorTop = 2131296375;
+			public const int AlarmDetailPriorityNumberText = 2131296376;
+			public const int AlarmDetailSourceStateText = 2131296377;
 			public const int AlarmHistoryDateTime = 2131296329;
 			public const int AlarmHistoryList = 2131296318;
 			public const int AlarmHistoryOperatorName = 2131296331;
@@ -560,10 +584,16 @@ namespace AlarmManager
 			public const int AlarmHistoryRow = 2131296328;
 			public const int AlarmHistoryState = 2131296330;
 			public const int AlarmHistoryStatus = 2131296332;
+			public const int AlarmItem = 2131296378;
 			public const int AlarmList = 2131296341;
+			public const int AlarmMenuLogout = 2131296379;
 			public const int AlarmRow = 2131296342;
+			public const int AlarmSource = 2131296380;
+			public const int AlarmStatus = 2131296381;
+			public const int AlarmTime = 2131296382;
 			public const int AppTitle = 2131296353;
 			public const int CompAlarms = 2131296339;
+			public const int CompleteAlarmDetailMenuItem = 2131296383;
 			public const int DateTime = 2131296344;
 			public const int Description = 2131296320;
 			public const int DisconnectionLayout = 2131296317;
@@ -571,6 +601,7 @@ namespace AlarmManager
 			public const int GroupControls = 2131296334;
 			public const int LogoMain = 2131296359;
 			public const int RespAlarms = 2131296337;
+			public const int RespondAlarmDetailMenuItem = 2131296384;
 			public const int SourceState = 2131296345;
 			public const int ackAlarm = 2131296362;
 			public const int action_bar = 2131296284;
@@ -584,16 +615,19 @@ namespace AlarmManager
 			public const int action_menu_divider = 2131296258;
 			public const int action_menu_presenter = 2131296259;
 			public const int action_mode_close_button = 2131296292;
+			public const int action_search = 2131296385;
 			public const int activity_chooser_view_content = 2131296293;
 			public const int alarmCategory = 2131296326;
 			public const int alarmDateTime = 2131296325;
 			public const int alarmDetailContainer = 2131296319;
+			public const int alarmDetailView = 2131296386;
 			public const int alarmPriority = 2131296324;
 			public const int alarmPriorityIndicator = 2131296323;
 			public const int alarmPriorityIndicatorBottom = 2131296327;
 			public const int alarmSourceState = 2131296322;
 			public const int alarmStatus = 2131296321;
 			public const int alarm_container = 2131296316;
+			public const int alarm_list = 2131296387;
 			public const int always = 2131296271;
 			public const int beginning = 2131296278;
 			public const int checkbox = 2131296301;
@@ -602,6 +636,7 @@ namespace AlarmManager
 			public const int default_activity_button = 2131296296;
 			public const int dialog = 2131296276;
 			public const int disableHome = 2131296265;
+			public const int disconnectionBar = 2131296388;
 			public const int dropdown = 2131296277;
 			public const int edit_query = 2131296304;
 			public const int empty = 2131296361;
@@ -609,6 +644,9 @@ namespace AlarmManager
 			public const int expand_activities_button = 2131296294;
 			public const int expanded_menu = 2131296300;
 			public const int firstSeprator = 2131296336;
+			public const int footer_ack_btn = 2131296389;
+			public const int footer_complete_btn = 2131296390;
+			public const int footer_respond_btn = 2131296391;
 			public const int home = 2131296256;
 			public const int homeAsUp = 2131296266;
 			public const int icon = 2131296298;
@@ -616,6 +654,7 @@ namespace AlarmManager
 			public const int image = 2131296295;
 			public const int imageSelector = 2131296343;
 			public const int listMode = 2131296262;
+			public const int listView = 2131296392;
 			public const int list_item = 2131296297;
 			public const int loadingImage = 2131296348;
 			public const int loadingProgressBar = 2131296346;
@@ -625,6 +664,7 @@ namespace AlarmManager
 			public const int never = 2131296274;
 			public const int none = 2131296281;
 			public const int normal = 2131296263;
+			public const int okButton = 2131296393;
 			public const int password = 2131296355;
 			public const int predefinedResponses = 2131296351;
 			public const int progress_circular = 2131296260;
@@ -652,8 +692,13 @@ namespace AlarmManager
 			public const int showTitle = 2131296269;
 			public const int split_action_bar = 2131296286;
 			public const int submit_area = 2131296313;
+			public const int swipeLayout = 2131296394;
 			public const int swipeRefresh = 2131296340;
 			public const int tabMode = 2131296264;
+			public const int textViewAlarmTimestamp = 2131296395;
+			public const int textViewOperatorName = 2131296396;
+			public const int textViewResponse = 2131296397;
+			public const int textViewState = 2131296398;
 			public const int textViewStatus = 2131296347;
 			public const int title = 2131296299;
 			public const int top_action_bar = 2131296288;
@@ -719,7 +764,11 @@ namespace AlarmManager
 			public const int AlarmDetail = 2130903064;
 			public const int AlarmHistoryRow = 2130903065;
 			public const int AlarmList = 2130903066;
+			public const int AlarmListDialogContent = 2130903074;
 			public const int AlarmRow = 2130903067;
+			public const int Alarms = 2130903075;
+			public const int layoutAlarmHistoryListView = 2130903076;
+			public const int ListViewItem = 2130903077;
 			public const int loading = 2130903068;
 			public const int loadingimage = 2130903069;
 			public const int loadingprogress = 2130903070;
@@ -742,6 +791,7 @@ namespace AlarmManager
 			
 			public const int AlarmDetailMenu = 2131558400;
 			public const int AlarmListMenu = 2131558401;
+			public const int main_menu = 2131558402;
 			
 			static Menu()
 			{
@@ -760,7 +810,14 @@ namespace AlarmManager
 			public const int AckAll = 2131361834;
 			public const int AddResponse = 2131361843;
 			public const int AlarmDetail = 2131361841;
+			public const int AlarmDetailErrorGettingAlarmDisplayOptions = 2131361854;
+			public const int AlarmDetailErrorOnCompleteAlarms = 2131361855;
+			public const int AlarmDetailErrorOnRespondingAlarms = 2131361856;
+			public const int AlarmDetailErrorOnUpdateAlarms = 2131361857;
+			public const int AlarmDetailErrorSubscribeForAlarms = 2131361858;
+			public const int AlarmDetailTabLabel = 2131361859;
 			public const int AlarmHistory = 2131361842;
+			public const int AlarmHistoryTabLabel = 2131361860;
 			public const int AlarmListUpdated = 2131361829;
 			public const int AlarmManager = 2131361817;
 			public const int AllTabText = 2131361826;
@@ -780,6 +837,7 @@ namespace AlarmManager
 			public const int FailedToFetchAlarmPriority = 2131361847;
 			public const int FailedToFetchAlarms = 2131361846;
 			public const int FailedToSubscribeForAlarmUpdates = 2131361850;
+			public const int GetAlarmHistoryEntryOperationFailTryAgainOrContactAdmin = 2131361861;
 			public const int IdViewer = 2131361819;
 			public const int MissingPermission = 2131361816;
 			public const int Occurred = 2131361852;
@@ -817,7 +875,21 @@ namespace AlarmManager
 			public const int abc_searchview_description_voice = 2131361800;
 			public const int abc_shareactionprovider_share_with = 2131361804;
 			public const int abc_shareactionprovider_share_with_application = 2131361803;
+			public const int ack_all_alarm_button = 2131361862;
+			public const int ack_selected_alarm_button = 2131361863;
+			public const int all_alarms = 2131361864;
+			public const int complete_all_alarm_button = 2131361865;
+			public const int complete_selected_alarm_button = 2131361866;
+			public const int critical_alarms = 2131361867;
 			public const int library_name = 2131361821;
+			public const int pending_alarms = 2131361868;
+			public const int respond_all_alarm_button = 2131361869;
+			public const int respond_selected_alarm_button = 2131361870;
+			public const int server_connection_problems_with_action = 2131361871;
+			public const int server_connection_problems_with_action_ack = 2131361872;
+			public const int server_connection_problems_with_action_resp = 2131361873;
+			public const int server_connection_problems_with_update = 2131361874;
+			public const int title_select_response = 2131361875;
 			
 			static String()
 			{
@@ -833,6 +905,7 @@ namespace AlarmManager
 		{
 			
 			public const int AppName = 2131427468;
+			public const int ResponseDialogStyle = 2131427479;
 			public const int TextAppearance_AppCompat_Base_CompactMenu_Dialog = 2131427427;
 			public const int TextAppearance_AppCompat_Base_SearchResult = 2131427437;
 			public const int TextAppearance_AppCompat_Base_SearchResult_Subtitle = 2131427439;

@@ -84,7 +84,7 @@ namespace AndroidHelper
                     return task.Result;
                 });
 
-            if (signinResult != null && SigninStatus.Signedin == signinResult.Status)
+            if (signinResult != null && SigninStatus.Authorized == signinResult.Status)
             {
                 MobileClient.DestroyExistingMessageProcessingClient();
                 successHandler();

@@ -84,7 +84,7 @@ namespace AndroidHelper
                             ShowError(GetString(Resource.String.Unauthorized));
                             break;
                         
-                        case SigninStatus.Signedin:
+                        case SigninStatus.Authorized:
                             if (!string.IsNullOrEmpty(MinimumPermission) &&
                                 !signinResult.User.Permissions.Contains(
                                     MinimumPermission, StringComparer.InvariantCultureIgnoreCase))
@@ -97,7 +97,7 @@ namespace AndroidHelper
                             OnSuccesfulSignin(buildingSecurityMobileClient);
                             break;
                                 
-                        case SigninStatus.Error:
+                        case SigninStatus.ServerNotFound:
                             ShowError(GetString(Resource.String.CommunicationError));
                             break;
                         
