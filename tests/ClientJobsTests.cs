@@ -80,7 +80,7 @@ namespace AlarmManager.Tests
             do
             {
                 var last = page?.LastElement;
-                page = await client.GetAlarmHistoryEntry(A3, last?.AlarmTimestamp, last?.Id, records: 20);
+                page = await client.GetAlarmHistoryEntry(A3, last?.AlarmTimestamp, last?.Id, records: 15);
                 entries.AddRange(page.Data);
             } while (!page.IsEnd && entries.Count < 100);
 

@@ -62,7 +62,7 @@ namespace SecurityServer
                 {
                     data.AlarmHistory[alarm.Id].Add(new AlarmHistoryEntry {
                         Id = Guid.NewGuid(),
-                        AlarmTimestamp = alarm.MessageDateTime.AddMinutes(-i),
+                        AlarmTimestamp = alarm.MessageDateTime.AddMinutes(-((i + 1) / 2)),
                         OperatorName = i % 3 == 0 ? "System" : "Night Shift",
                         AlarmStatus = alarm.SourceStateDescription,
                         AlarmState = states[i % 3],
