@@ -269,8 +269,7 @@ namespace AlarmManager
 				if (_adapter._originalAlarms != null && _adapter._originalAlarms.Any())
 				{
 					// Unlike GetFilteredAlarms, results here are appended, so an alarm matching
-					// more than one selected tab appears more than once, and the list is not
-					// sorted.
+					// more than one selected tab appears more than once.
 					if (_isAllTabSelected)
 					{
 						results.AddRange(
@@ -298,7 +297,7 @@ namespace AlarmManager
 
 				}
 
-				returnObj.Values = FromArray(results.Select(r => r.ToJavaObject()).ToArray());
+				returnObj.Values = FromArray(results.ToSortedAlarmsList().Select(r => r.ToJavaObject()).ToArray());
 				returnObj.Count = results.Count;
 
 				// This disposes the constraint, which PublishResults later reads again with
@@ -315,9 +314,9 @@ namespace AlarmManager
 						.Select(r => r.ToNetObject<Alarm>()).ToList();
 
 				_adapter.NotifyDataSetChanged();
-				// Counts are recomputed from the filtered list only, so every tab count reflects
-				// the current tab's subset and not all alarms.
-				UpdateAlarmCounts(_adapter._filteredAlarms, constraint.ToString());
+				_adapter.NotifyAlarmsSelection();
+				// Counts are recomputed from all the adapter's alarms, as the constructor does.
+				UpdateAlarmCounts(_adapter._alarms, constraint.ToString());
 				// The activity's tab labels read the static counts that were just updated.
 				_activity.UpdateTabText();
 
