@@ -72,7 +72,7 @@ namespace AndroidHelper
         public static async Task SignIn(string userName, string password, string serverName, string path, Action successHandler, Action errorHandler)
         {
             var signinResult = await MobileClient.Signin(
-                userName, password, serverName, string.IsNullOrEmpty(path) ? null : path)
+                userName, password, serverName, string.IsNullOrEmpty(path) ? DefaultPath : path)
                 .ContinueWith(
                 task =>
                 {

@@ -76,7 +76,7 @@ namespace AndroidHelper
             var buildingSecurityMobileClient =
                 new BuildingSecurityMobileClient(AppName, ServerCertificateValidationAction, null, culture);
             await buildingSecurityMobileClient.Signin(
-                userName, password, serverName, string.IsNullOrEmpty(path) ? null : path).WhenComplete(this, signinResult =>
+                userName, password, serverName, string.IsNullOrEmpty(path) ? DefaultPath : path).WhenComplete(this, signinResult =>
                 {
                     switch (signinResult.Status)
                     {

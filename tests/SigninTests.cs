@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using AndroidHelper;
+using VelmeNia.BuildingSecurity.Mobile;
+using Xunit;
+
+namespace AlarmManager.Tests
+{
+    /// <summary>Signing in from the launcher activity, and the AndroidHelper jobs the app does
+    /// not call: re-sign-in on resume and the user identifier.</summary>
+    public class SigninTests : AppTest
+    {
+        /// <summary>Runs the function on the device's UI thread and returns its result.</summary>
+        private static Task<T> OnUiThread<T>(Android.App.Activity activity, Func<T> function)
+        {
+            var result = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            activity.RunOnUiThread(() => result.SetResult(function()));
+            return result.Task;
+        }
+
+        /// <summary>Signs in with the path field left empty and waits (a few seconds at most) for the alarm list
+        /// to show its tabs: the device may settle while the first alarms are still on the way.</summary>
+        private string SignInWithEmptyPath()
+        {
+            var screen = Run("type userName operator", "type password operator1", "type serverName localhost", "type webuiPath", "tap Go");
+            for (var i = 0; i < 10 && !screen.Contains("tabs:"); i++)
+            {
+                screen = Run("wait 0.1");
+            }
+            return screen;
+        }
+
+        [Fact]
+        public void EmptyFieldsWrongPasswordMissingPermissionAndUnknownPathAreRefused()
+        {
+            // An empty field takes the focus and nothing is sent: no progress, no toast.
+            foreach (var (fill, focused) in new[] {
+                         ("screen", "userName \"\""), ("type userName operator", "password \"\""), ("type password operator1", "serverName \"\"") })
+            {
+                var refused = Run(fill, "tap Go");
+                Assert.Contains("EditText " + focused + " focused", refused);
+                Assert.DoesNotContain("progress:", refused);
+                Assert.DoesNotContain("toast:", refused);
+            }
+
+            var screen = Run("type password wrong", "type serverName localhost", "tap Go");
+            Assert.Contains("toast: The user name or password is not correct.", screen);
+            screen = SignInOnDevice("doorman", "doorman1");
+            Assert.Contains("toast: You do not have permission to use Alarm Manager.", screen);
+            screen = Run("type userName operator", "type password operator1", "type webuiPath /nowhere", "tap Go");
+            Assert.Contains("toast: Could not communicate with the server.", screen);
+            Assert.StartsWith("activity: SigninActivity", screen);
+            Assert.DoesNotContain("progress:", screen);
+        }
+
+        [Fact]
+        public void SuccessSavesFieldsAndPasswordAndOpensTheAlarmList()
+        {
+            // The path field left empty signs in on the default path.
+            var screen = SignInWithEmptyPath();
+            Assert.StartsWith("activity: AlarmListActivity", screen);
+            Assert.Contains("\"All (6)\" *", screen);
+
+            Device.Dispose();
+            StartApp();
+            screen = Run("screen");
+            Assert.Contains("EditText userName \"operator\"\n", screen);
+            Assert.Contains("EditText password \"\" focused\n", screen);
+            Assert.Contains("EditText serverName \"localhost\"\n", screen);
+            Assert.Contains("EditText webuiPath \"\"\n", screen);
+            Assert.Equal("operator1", AccountStoreHelper.GetPasswordForUsername(Device.Current, "operator"));
+        }
+
+        [Fact]
+        public async Task OnActivityResumeUnsubscribesSignsInAgainAndSubscribes()
+        {
+            // Signed in with an empty path, so the saved path is empty too.
+            Assert.Contains("\"All (6)\" *", SignInWithEmptyPath());
+            var activity = Device.Current;
+            Assert.Equal(1, Server.EndAllSessions());
+
+            var actions = new List<string>();
+            var client = SessionHelper.MobileClient;
+            await Next<DateTimeOffset>(onHeartbeat => activity.RunOnUiThread(() => SessionHelper.OnActivityResume(
+                activity,
+                () => actions.Add("unsubscribe"),
+                () => {
+                    actions.Add("subscribe");
+                    client.SubscribeForHeartbeatChannelPushedUpdates(onHeartbeat);
+                })));
+
+            Assert.Equal(new[] { "unsubscribe", "subscribe" }, actions);
+            Assert.Equal(6, (await client.GetAlarms()).Data.Count);
+            Assert.StartsWith("activity: AlarmListActivity", Run("screen"));
+        }
+
+        [Fact]
+        public async Task GetUserIdentifierGivesUserAtHost()
+        {
+            var signin = (SigninActivity)Device.Current;
+            Assert.StartsWith("activity: AlarmListActivity", SignInOnDevice());
+            Assert.Equal("operator@localhost", await OnUiThread(signin, signin.GetUserIdentifier));
+        }
+    }
+}
