@@ -19,18 +19,6 @@ namespace AlarmManager.Tests
             return result.Task;
         }
 
-        /// <summary>Signs in with the path field left empty and waits (a few seconds at most) for the alarm list
-        /// to show its tabs: the device may settle while the first alarms are still on the way.</summary>
-        private string SignInWithEmptyPath()
-        {
-            var screen = Run("type userName operator", "type password operator1", "type serverName localhost", "type webuiPath", "tap Go");
-            for (var i = 0; i < 10 && !screen.Contains("tabs:"); i++)
-            {
-                screen = Run("wait 0.1");
-            }
-            return screen;
-        }
-
         [Fact]
         public void EmptyFieldsWrongPasswordMissingPermissionAndUnknownPathAreRefused()
         {
@@ -48,7 +36,7 @@ namespace AlarmManager.Tests
             Assert.Contains("toast: The user name or password is not correct.", screen);
             screen = SignInOnDevice("doorman", "doorman1");
             Assert.Contains("toast: You do not have permission to use Alarm Manager.", screen);
-            screen = Run("type userName operator", "type password operator1", "type webuiPath /nowhere", "tap Go");
+            screen = SignInOnDevice(path: "/nowhere");
             Assert.Contains("toast: Could not communicate with the server.", screen);
             Assert.StartsWith("activity: SigninActivity", screen);
             Assert.DoesNotContain("progress:", screen);
@@ -58,7 +46,7 @@ namespace AlarmManager.Tests
         public void SuccessSavesFieldsAndPasswordAndOpensTheAlarmList()
         {
             // The path field left empty signs in on the default path.
-            var screen = SignInWithEmptyPath();
+            var screen = SignInOnDevice(path: "");
             Assert.StartsWith("activity: AlarmListActivity", screen);
             Assert.Contains("\"All (6)\" *", screen);
 
@@ -76,7 +64,7 @@ namespace AlarmManager.Tests
         public async Task OnActivityResumeUnsubscribesSignsInAgainAndSubscribes()
         {
             // Signed in with an empty path, so the saved path is empty too.
-            Assert.Contains("\"All (6)\" *", SignInWithEmptyPath());
+            Assert.Contains("\"All (6)\" *", SignInOnDevice(path: ""));
             var activity = Device.Current;
             Assert.Equal(1, Server.EndAllSessions());
 
