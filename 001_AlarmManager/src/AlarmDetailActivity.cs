@@ -211,9 +211,9 @@ namespace AlarmManager
             var lastPosition = _historyListView.LastVisiblePosition;
             var totalCountInAdapter = _alarmHistoryAdapter.Count;
 
-            // More history is fetched only when the last row is visible, the server has not marked
-            // the end, and no other fetch is running.
-            if (lastPosition == totalCountInAdapter - 1 && !_alarmHistoryResponse.IsEnd && _loadMoreAlarmHistory)
+            // More history is fetched only when the last row is visible, the last load did not fail,
+            // the server has not marked the end, and no other fetch is running.
+            if (lastPosition == totalCountInAdapter - 1 && _alarmHistoryResponse != null && !_alarmHistoryResponse.IsEnd && _loadMoreAlarmHistory)
             {
                 LoadMoreAlarmHistory();
             }
@@ -229,7 +229,17 @@ namespace AlarmManager
             // start a second fetch of the same page.
             _loadMoreAlarmHistory = false;
 
-            _alarmHistoryResponse = await MobileClient.GetAlarmHistoryEntry(_alarm.Id, _alarmHistoryResponse.LastElement.AlarmTimestamp, _alarmHistoryResponse.LastElement.Id);
+            try
+            {
+                _alarmHistoryResponse = await MobileClient.GetAlarmHistoryEntry(_alarm.Id, _alarmHistoryResponse.LastElement.AlarmTimestamp, _alarmHistoryResponse.LastElement.Id);
+            }
+            catch (Exception)
+            {
+                // The cursor and the list stay as they were, so the next scroll tries again.
+                Toast.MakeText(this, GetString(Resource.String.GetAlarmHistoryEntryOperationFailTryAgainOrContactAdmin), ToastLength.Short).Show();
+                _loadMoreAlarmHistory = true;
+                return;
+            }
 
             _alarmHistoryList.AddRange(_alarmHistoryResponse.Data);
 

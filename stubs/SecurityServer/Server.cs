@@ -75,6 +75,12 @@ namespace SecurityServer
         /// <summary>Heartbeats go out every 3 seconds on heartbeatChannelPushed while this is on.</summary>
         public bool Heartbeats { get; set; } = true;
 
+        /// <summary>While set, every API call whose path contains this text answers 500.</summary>
+        public string Failing { get; set; }
+
+        /// <summary>The data served, for tests to change before the app reads it.</summary>
+        public Data Data { get { return _data; } }
+
         private Server(Data data, string virtualPath)
         {
             _data = data;
@@ -215,6 +221,12 @@ namespace SecurityServer
         private RequestDelegate WithSession(Func<HttpContext, Session, JObject, object> handler)
         {
             return async ctx => {
+                var failing = Failing;
+                if (failing != null && ctx.Request.Path.Value.Contains(failing, StringComparison.OrdinalIgnoreCase))
+                {
+                    ctx.Response.StatusCode = 500;
+                    return;
+                }
                 var session = (Session)SessionOf(ctx);
                 if (session == null)
                 {
@@ -560,6 +572,7 @@ namespace SecurityServer
             "heartbeat on|off                         start/stop heartbeats\n" +
             "endsessions                              end all sessions (next call gets 401)\n" +
             "access BADGE [deny]                      push an access message for a badge id\n" +
+            "fail TEXT | fail off                     API calls whose path holds TEXT answer 500 (off: none)\n" +
             "help | quit                              (ALARM: its id or a unique start of it)";
 
         /// <summary>Runs one console command and returns the line to print.</summary>
@@ -600,6 +613,9 @@ namespace SecurityServer
                     case "access":
                         var message = PushAccessMessage(words[1], words.Length > 2 && words[2].ToLowerInvariant() == "deny");
                         return "access " + message.AccessType + " for badge " + message.BadgeNumber + " at " + message.TerminalName;
+                    case "fail":
+                        Failing = words[1].ToLowerInvariant() == "off" ? null : words[1];
+                        return "failing " + (Failing ?? "nothing");
                     case "quit":
                         return "bye";
                     default:
