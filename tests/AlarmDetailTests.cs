@@ -164,7 +164,7 @@ namespace AlarmManager.Tests
             var screen = Run("tab 1");
             Assert.Contains("ListView AlarmDetailHistoryListView rows=50\n", screen);
             Assert.Equal("  [1]\n" +
-                         "    TextView textViewAlarmTimestamp \"" + A3Time(-2) + "\"\n" +
+                         "    TextView textViewAlarmTimestamp \"" + A3Time(-1) + "\"\n" +
                          "    TextView textViewState \"Responding\"\n" +
                          "    TextView textViewStatus \"Active\"\n" +
                          "    TextView textViewResponse \"Checked, reading 2\"\n" +
@@ -172,9 +172,9 @@ namespace AlarmManager.Tests
 
             screen = RunUntil("scroll AlarmDetailHistoryListView", "rows=65");
             Assert.Contains("ListView AlarmDetailHistoryListView rows=65\n", screen);
-            Assert.Contains(A3Time(-50), Row(screen, 49));
-            Assert.Contains(A3Time(-51), Row(screen, 50));
-            Assert.Contains(A3Time(-65), Row(screen, 64));
+            Assert.Contains(A3Time(-25), Row(screen, 49));
+            Assert.Contains(A3Time(-26), Row(screen, 50));
+            Assert.Contains(A3Time(-33), Row(screen, 64));
             Assert.Contains("rows=65\n", Run("scroll AlarmDetailHistoryListView"));
         }
 

@@ -60,8 +60,10 @@ namespace SecurityServer
                 var states = new[] { "Pending", "Acknowledged", "Responding" };
                 for (var i = 1; i <= generated.Value; i++)
                 {
+                    // Two entries a minute; within a minute the earlier-made entry has the larger id,
+                    // so it comes first in descending order.
                     data.AlarmHistory[alarm.Id].Add(new AlarmHistoryEntry {
-                        Id = Guid.NewGuid(),
+                        Id = new Guid(1000 - i, 0, 0, alarm.Id.ToByteArray().Take(8).ToArray()),
                         AlarmTimestamp = alarm.MessageDateTime.AddMinutes(-((i + 1) / 2)),
                         OperatorName = i % 3 == 0 ? "System" : "Night Shift",
                         AlarmStatus = alarm.SourceStateDescription,
