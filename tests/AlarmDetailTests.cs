@@ -31,7 +31,6 @@ namespace AlarmManager.Tests
         private string Open(int row)
         {
             SignInOnDevice();
-            RunUntil("screen", "alarm_list rows=6");
             var screen = RunUntil("row alarm_list " + row, "AlarmDetailPriorityIndicatorBottom");
             Assert.StartsWith("activity: AlarmDetailActivity\nup: home\ntabs: 0 \"Details\" * | 1 \"History\"\n", screen);
             return screen;
@@ -96,7 +95,6 @@ namespace AlarmManager.Tests
         public async Task MenuOffersWhatTheAlarmAllowsAndEachStepReachesTheServer()
         {
             Assert.Contains("menu: AckAlarmDetailMenuItem \"Acknowledge\"\n", Open(1));
-            await Live(AlarmListActivity.MobileClient);
 
             var screen = await Pushed(A1, () => Run("menu AckAlarmDetailMenuItem"));
             Assert.Contains("AlarmDetailAlarmStateText \"Acknowledged\"", screen);
@@ -117,7 +115,6 @@ namespace AlarmManager.Tests
         public async Task FailedActionsShowTheirToastAndLeaveTheMenu()
         {
             Open(3);
-            await Live(AlarmListActivity.MobileClient);
             Server.Failing = "api/v1/alarms/";
             const string respondAndComplete = "menu: RespondAlarmDetailMenuItem \"Respond\", CompleteAlarmDetailMenuItem \"Complete\"\n";
 
@@ -144,7 +141,6 @@ namespace AlarmManager.Tests
             Open(1);
             var before = Run("tab 1");
             Assert.Contains("ListView AlarmDetailHistoryListView rows=1\n", before);
-            await Live(AlarmListActivity.MobileClient);
 
             var screen = await Pushed(A2, () => Server.ChangeAlarm(A2, state: AlarmState.Acknowledged));
             Assert.Equal(before, screen.Replace("vibrations: 1\n", ""));
@@ -209,7 +205,6 @@ namespace AlarmManager.Tests
         public async Task UpStopsTheUpdatesAndTheListShowsTheConnectionBar()
         {
             Open(3);
-            await Live(AlarmListActivity.MobileClient);
             Server.SendSourceServerDisconnect();
             Assert.Contains("LinearLayout disconnectionBar", RunUntil("wait 5", "disconnectionBar"));
 
