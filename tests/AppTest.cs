@@ -51,17 +51,12 @@ namespace AlarmManager.Tests
         }
 
         /// <summary>Signs in from the sign-in screen as a user would (the path field is left as
-        /// shown unless a path is given). The device may settle while the alarm list's first
-        /// requests are still on the way, so it waits a few seconds at most for the tabs, then for the
-        /// app's live channels.</summary>
+        /// shown unless a path is given); on the alarm list it then waits for the app's live
+        /// channels.</summary>
         protected string SignInOnDevice(string user = "operator", string password = "operator1", string server = "localhost", string path = null)
         {
             var screen = Run("type userName " + user, "type password " + password, "type serverName " + server,
                              path == null ? "screen" : ("type webuiPath " + path).TrimEnd(), "tap Go");
-            for (var i = 0; i < 30 && screen.StartsWith("activity: AlarmListActivity") && !screen.Contains("tabs:"); i++)
-            {
-                screen = Run("wait 0.1");
-            }
             if (screen.Contains("tabs:"))
             {
                 // What the server pushes reaches the list only once its channels are subscribed;

@@ -476,7 +476,8 @@ namespace Android.StandIn
 	}
 
 	// The main (UI) thread: a message queue run by one thread, which is also the SynchronizationContext
-	// that awaits on it resume through. Pending counts queued messages plus delayed and background work.
+	// that awaits on it resume through. Pending counts queued messages, delayed and background work, and
+	// async void methods begun on it that have not yet ended.
 	sealed class UiThread : SynchronizationContext
 	{
 		readonly Device _device;
@@ -498,6 +499,9 @@ namespace Android.StandIn
 		public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
 		public override void Send(SendOrPostCallback d, object state) => Run(() => d(state));
 		public override SynchronizationContext CreateCopy() => this;
+		// An async void method (OnCreate, click handlers...) counts as work until it has run to its end.
+		public override void OperationStarted() => BeginWork();
+		public override void OperationCompleted() => EndWork();
 
 		internal void Post(Action action)
 		{
