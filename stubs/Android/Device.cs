@@ -61,12 +61,7 @@ namespace Android.StandIn
 		// The activity on screen (null on the home screen).
 		public Activity Current { get { Activity top = null; Ui.Run(() => top = _home ? null : Top); return top; } }
 
-		public IReadOnlyList<string> Toasts { get { lock (_toasts) return _toasts.ToList(); } }
-
 		public int Vibrations => _vibrations;
-
-		// The last exception that crashed the app (an unhandled exception on the UI thread), if any.
-		public string LastCrash { get; private set; }
 
 		// Starts the app's [Activity(MainLauncher = true)] activity.
 		public void StartLauncher(Assembly app) =>
@@ -197,7 +192,6 @@ namespace Android.StandIn
 		// An unhandled exception on the UI thread ends the app, as on a phone.
 		internal void Crash(Exception e)
 		{
-			LastCrash = e.ToString();
 			_crash = e.GetType().Name + ": " + e.Message;
 			_stack.ForEach(a => a.Finished = true);
 			_stack.Clear();
