@@ -202,6 +202,15 @@ namespace SecurityServer
             return ctx.Response.WriteAsync(JsonConvert.SerializeObject(value));
         }
 
+        /// <summary>The request's JSON body (empty when there is none).</summary>
+        private static async Task<JObject> ReadBody(HttpContext ctx)
+        {
+            using (var reader = new StreamReader(ctx.Request.Body))
+            {
+                return JsonConvert.DeserializeObject<JObject>(await reader.ReadToEndAsync()) ?? new JObject();
+            }
+        }
+
         private object SessionOf(HttpContext ctx)
         {
             Session session;
@@ -236,10 +245,7 @@ namespace SecurityServer
                 JObject body = null;
                 if (HttpMethods.IsPost(ctx.Request.Method))
                 {
-                    using (var reader = new StreamReader(ctx.Request.Body))
-                    {
-                        body = JsonConvert.DeserializeObject<JObject>(await reader.ReadToEndAsync()) ?? new JObject();
-                    }
+                    body = await ReadBody(ctx);
                     var token = body.GetValue("__RequestVerificationToken", StringComparison.OrdinalIgnoreCase) ??
                                 body.GetValue("verificationToken", StringComparison.OrdinalIgnoreCase);
                     if ((string)token != session.VerificationToken)
@@ -272,11 +278,7 @@ namespace SecurityServer
 
         private async Task SignIn(HttpContext ctx)
         {
-            JObject body;
-            using (var reader = new StreamReader(ctx.Request.Body))
-            {
-                body = JsonConvert.DeserializeObject<JObject>(await reader.ReadToEndAsync()) ?? new JObject();
-            }
+            var body = await ReadBody(ctx);
             var userName = (string)body.GetValue("userName", StringComparison.OrdinalIgnoreCase);
             var password = (string)body.GetValue("password", StringComparison.OrdinalIgnoreCase);
             var user = _data.Users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase) &&
@@ -297,12 +299,21 @@ namespace SecurityServer
                                             Partitions = user.Partitions, VerificationToken = session.VerificationToken });
         }
 
+        /// <summary>Per alarm action: whether an alarm allows it, the state it moves to, and its
+        /// words for the error.</summary>
+        private static readonly Dictionary<string, (Func<Alarm, bool> Allowed, AlarmState To, string Done)> AlarmActions =
+            new Dictionary<string, (Func<Alarm, bool>, AlarmState, string)> {
+                ["acknowledge"] = (a => a.IsPending, AlarmState.Acknowledged, "acknowledged"),
+                ["respond"] = (a => a.IsRespondable, AlarmState.Responding, "responded to"),
+                ["complete"] = (a => a.IsCompletable, AlarmState.Completed, "completed")
+            };
+
         /// <summary>acknowledge: Pending → Acknowledged; respond: Acknowledged or Responding →
         /// Responding; complete: Acknowledged or Responding → Completed. One answer per alarm.</summary>
         private object AlarmAction(HttpContext ctx, Session session, JObject body)
         {
             var action = (string)ctx.GetRouteValue("action");
-            if (action != "acknowledge" && action != "respond" && action != "complete")
+            if (!AlarmActions.TryGetValue(action, out var step))
             {
                 return Status(404);
             }
@@ -314,8 +325,6 @@ namespace SecurityServer
                 var sequence = (string)pair.GetValue("ConditionSequence", StringComparison.OrdinalIgnoreCase);
                 Guid alarmId;
                 var alarm = Guid.TryParse(id, out alarmId) ? _data.Alarms.FirstOrDefault(a => a.Id == alarmId) : null;
-                var allowed = alarm != null && (action == "acknowledge" ? alarm.IsPending :
-                                                action == "respond" ? alarm.IsRespondable : alarm.IsCompletable);
                 string error = null;
                 if (alarm == null)
                 {
@@ -325,15 +334,13 @@ namespace SecurityServer
                 {
                     error = "The alarm has changed since it was read.";
                 }
-                else if (!allowed)
+                else if (!step.Allowed(alarm))
                 {
-                    error = "The alarm cannot be " + (action == "acknowledge" ? "acknowledged" : action == "respond" ? "responded to" : "completed") +
-                            " while " + alarm.AlarmStateDescription + ".";
+                    error = "The alarm cannot be " + step.Done + " while " + alarm.AlarmStateDescription + ".";
                 }
                 else
                 {
-                    var state = action == "acknowledge" ? AlarmState.Acknowledged : action == "respond" ? AlarmState.Responding : AlarmState.Completed;
-                    ChangeState(alarm, state, session.User.FullName, action == "respond" ? response : null);
+                    ChangeState(alarm, step.To, session.User.FullName, action == "respond" ? response : null);
                 }
                 answers.Add(new AlarmActionResponse { Id = id, Error = error });
             }
