@@ -77,7 +77,7 @@ namespace AlarmManager.Tests
         }
 
         [Fact]
-        public void PriorityLineWithoutCategoryNameAndNoBarsWhenOptionsFail()
+        public void PriorityLineWithoutCategoryNameAndNoBarsWhenOptionsFailOrNoneCoversThePriority()
         {
             Server.Data.AlarmDisplayOptions[0].CategoryName = "";
             Assert.Contains("AlarmDetailPriorityNumberText \"240\"\n", Open(3));
@@ -86,6 +86,14 @@ namespace AlarmManager.Tests
             Server.Failing = "alarmdisplayoptions";
             var screen = RunUntil("row alarm_list 3", "toast: Could not get the alarm display options.");
             Assert.Contains("toast: Could not get the alarm display options.", screen);
+            Assert.Contains("AlarmDetailAlarmDescriptionText \"Fire panel trouble - Level 2\"", screen);
+            Assert.Contains("AlarmDetailPriorityNumberText \"\"", screen);
+            Assert.DoesNotContain("AlarmDetailPriorityIndicator", screen);
+
+            Run("menu home");
+            Server.Failing = null;
+            Server.Data.AlarmDisplayOptions[0].LowerLimit = 250;
+            screen = Run("row alarm_list 3");
             Assert.Contains("AlarmDetailAlarmDescriptionText \"Fire panel trouble - Level 2\"", screen);
             Assert.Contains("AlarmDetailPriorityNumberText \"\"", screen);
             Assert.DoesNotContain("AlarmDetailPriorityIndicator", screen);
@@ -182,6 +190,7 @@ namespace AlarmManager.Tests
             var screen = Run("tab 1");
             Assert.Contains(HistoryFailed, screen);
             Assert.Contains("rows=0\n", screen);
+            Assert.Contains("rows=0\n", Run("scroll AlarmDetailHistoryListView"));
             Server.Failing = null;
             Assert.Contains("rows=50\n", Run("tab 0", "tab 1"));
 

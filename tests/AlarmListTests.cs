@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using VelmeNia.BuildingSecurity.Mobile.Exceptions;
+using VelmeNia.BuildingSecurity.Mobile.Utility;
 using VelmeNia.BuildingSecurity.Mobile.Models;
 using Xunit;
 
@@ -67,6 +68,13 @@ namespace AlarmManager.Tests
             Assert.Contains("tabs: 0 \"All (2)\" * | 1 \"Pending (2)\" | 2 \"Critical (1)\"", screen);
             Assert.Contains("rows=2", screen);
             InOrder(screen, A1, A2);
+
+            // A filter run with no text shows the tab unfiltered.
+            var list = Device.Current;
+            list.RunOnUiThread(() => ((AlarmsAdapter)list.FindViewById<Android.Widget.ListView>(Resource.Id.alarm_list).Adapter).Filter.InvokeFilter(null));
+            screen = Run("screen");
+            Assert.Contains("tabs: 0 \"All (6)\" * | 1 \"Pending (3)\" | 2 \"Critical (2)\"", screen);
+            Assert.Contains("rows=6", screen);
 
             screen = Run("search");
             Assert.Contains("tabs: 0 \"All (6)\" * | 1 \"Pending (3)\" | 2 \"Critical (2)\"", screen);
@@ -234,8 +242,20 @@ namespace AlarmManager.Tests
         }
 
         [Fact]
-        public void AnUnauthorizedCallLeadsToSignin()
+        public async Task AnUnauthorizedCallLeadsToSignin()
         {
+            // A 401 on any call of the app's process, here while its own hub stays up: the closed
+            // list takes no more pushes.
+            SignInOnDevice();
+            var other = await SignIn(ApplicationName.AlarmManager);
+            await other.Signout();
+            await Assert.ThrowsAsync<AuthenticationRequiredException>(() => other.GetAlarms());
+            Until(s => s.Contains("activity: SigninActivity"));
+            var pushed = Next<Alarm>(AlarmListActivity.MobileClient.SubscribeForAlarmUpdates);
+            Server.Execute("raise 230 Intrusion Window broken - Lab");
+            await pushed;
+            Assert.DoesNotContain("vibrations:", Run("screen"));
+
             SignInOnDevice();
             Server.Execute("endsessions");
             Run("refresh swipeLayout");

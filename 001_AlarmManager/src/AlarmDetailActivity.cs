@@ -79,9 +79,9 @@ namespace AlarmManager
                             return t.Result;
                         });
 
-            // Colour and category are only set when options exist; if no range covers the
-            // priority, the index into the result fails.
-            if (_alarmDisplayOptions.Any())
+            // Colour and category are only set when a range covers the priority; otherwise the
+            // bars stay hidden as they do when the options fail.
+            if (GetRangeForPriority(_alarm.Priority).Any())
             {
                 InitializeAlarmPriorityColorAndCategory();
             }
@@ -209,7 +209,7 @@ namespace AlarmManager
         {
             //check to add more history here
             var lastPosition = _historyListView.LastVisiblePosition;
-            var totalCountInAdapter = _alarmHistoryAdapter.Count;
+            var totalCountInAdapter = _alarmHistoryAdapter == null ? 0 : _alarmHistoryAdapter.Count;
 
             // More history is fetched only when the last row is visible, the last load did not fail,
             // the server has not marked the end, and no other fetch is running.

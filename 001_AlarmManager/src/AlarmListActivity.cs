@@ -574,10 +574,21 @@ namespace AlarmManager
         }
 
         /// <summary>
-        /// When the server reports the session unauthorised, the user is sent to sign-in.
+        /// When the server reports the session unauthorised, the screen drops its updates, as
+        /// sign-out does, and the user is sent to sign-in.
         /// </summary>
         void OnUnauthorizationUpdate()
         {
+            try
+            {
+                _connectionStateManager.UnsubscribeForConnectionUpdatesOnActivity();
+            }
+            catch (Exception)
+            {
+
+            }
+
+            UnsubscribeAllChannels();
             RedirectToLogin();
         }
     }

@@ -262,8 +262,8 @@ namespace AlarmManager
 				if (_adapter._originalAlarms == null)
 					_adapter._originalAlarms = _adapter._alarms;
 
-				// A null constraint returns results with no Values, which PublishResults then
-				// reads.
+				// A null constraint returns results with no Values, and PublishResults then shows
+				// the tab's alarms unfiltered.
 				if (constraint == null) return returnObj;
 
 				if (_adapter._originalAlarms != null && _adapter._originalAlarms.Any())
@@ -309,18 +309,21 @@ namespace AlarmManager
 
 			protected override void PublishResults(ICharSequence constraint, FilterResults results)
 			{
-				using (var values = results.Values)
-					_adapter._filteredAlarms = values.ToArray<Java.Lang.Object>()
-						.Select(r => r.ToNetObject<Alarm>()).ToList();
+				if (results.Values == null)
+					_adapter._filteredAlarms = GetFilteredAlarms(_adapter._alarms);
+				else
+					using (var values = results.Values)
+						_adapter._filteredAlarms = values.ToArray<Java.Lang.Object>()
+							.Select(r => r.ToNetObject<Alarm>()).ToList();
 
 				_adapter.NotifyDataSetChanged();
 				_adapter.NotifyAlarmsSelection();
 				// Counts are recomputed from all the adapter's alarms, as the constructor does.
-				UpdateAlarmCounts(_adapter._alarms, constraint.ToString());
+				UpdateAlarmCounts(_adapter._alarms, constraint?.ToString());
 				// The activity's tab labels read the static counts that were just updated.
 				_activity.UpdateTabText();
 
-				constraint.Dispose();
+				constraint?.Dispose();
 				results.Dispose();
 			}
 		}
