@@ -45,11 +45,13 @@ namespace AlarmManager.Tests
         [Fact]
         public void SuccessSavesFieldsAndPasswordAndOpensTheAlarmList()
         {
+            Assert.Null(AccountStoreHelper.GetPasswordForUsername(Device.Current, "operator"));
             // The path field left empty signs in on the default path.
             var screen = SignInOnDevice(path: "");
             Assert.StartsWith("activity: AlarmListActivity", screen);
             Assert.Contains("\"All (6)\" *", screen);
 
+            AlarmListActivity.MobileClient.DestroyExistingMessageProcessingClient();
             Device.Dispose();
             StartApp();
             screen = Run("screen");
@@ -58,6 +60,12 @@ namespace AlarmManager.Tests
             Assert.Contains("EditText serverName \"localhost\"\n", screen);
             Assert.Contains("EditText webuiPath \"\"\n", screen);
             Assert.Equal("operator1", AccountStoreHelper.GetPasswordForUsername(Device.Current, "operator"));
+
+            // A changed password replaces the saved one; another user has none.
+            Server.Data.Users[0].Password = "operator2";
+            Assert.StartsWith("activity: AlarmListActivity", SignInOnDevice(password: "operator2"));
+            Assert.Equal("operator2", AccountStoreHelper.GetPasswordForUsername(Device.Current, "Operator"));
+            Assert.Null(AccountStoreHelper.GetPasswordForUsername(Device.Current, "doorman"));
         }
 
         [Fact]
@@ -81,6 +89,17 @@ namespace AlarmManager.Tests
             Assert.Equal(new[] { "unsubscribe", "subscribe" }, actions);
             Assert.Equal(6, (await client.GetAlarms()).Data.Count);
             Assert.StartsWith("activity: AlarmListActivity", Run("screen"));
+
+            // A restarted app resumes before any sign-in has made a client: nothing to sign in.
+            client.DestroyExistingMessageProcessingClient();
+            Device.Dispose();
+            StartApp();
+            SessionHelper.MobileClient = null;
+            var signin = Device.Current;
+            actions.Clear();
+            signin.RunOnUiThread(() => SessionHelper.OnActivityResume(signin, () => actions.Add("unsubscribe"), () => actions.Add("subscribe")));
+            Assert.StartsWith("activity: SigninActivity", Run("screen"));
+            Assert.Equal(new[] { "unsubscribe" }, actions);
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace AndroidHelper
 
             if (string.IsNullOrEmpty(username) || 
                 string.IsNullOrEmpty(password) || 
-                PasswordExistsInAccountStoreService(activity))
+                PasswordExistsInAccountStoreService(activity, username, password))
             {
                 return;
             }
@@ -44,14 +44,14 @@ namespace AndroidHelper
         public static string GetPasswordForUsername(Activity activity, string username)
         {
             var accountStore = AccountStore.Create(activity.BaseContext);
-            var account = accountStore.FindAccountsForService(AccountStoreService).Last();
-            return account.Properties[LastSuccessfulPassword];
+            var account = accountStore.FindAccountsForService(AccountStoreService).LastOrDefault(a => a.Username == username.ToLower());
+            return account == null ? null : account.Properties[LastSuccessfulPassword];
         }
 
-        private static bool PasswordExistsInAccountStoreService(Activity activity)
+        private static bool PasswordExistsInAccountStoreService(Activity activity, string username, string password)
         {
             var accountStore = AccountStore.Create(activity.BaseContext);
-            return accountStore.FindAccountsForService(AccountStoreService).Any();
+            return accountStore.FindAccountsForService(AccountStoreService).Any(a => a.Username == username && a.Properties[LastSuccessfulPassword] == password);
         }
     }
 }

@@ -71,6 +71,13 @@ namespace AndroidHelper
         /// <param name="errorHandler">Error handler</param>
         public static async Task SignIn(string userName, string password, string serverName, string path, Action successHandler, Action errorHandler)
         {
+            // No client after a restart before any sign-in: there is no session to keep.
+            if (MobileClient == null)
+            {
+                errorHandler();
+                return;
+            }
+
             var signinResult = await MobileClient.Signin(
                 userName, password, serverName, string.IsNullOrEmpty(path) ? DefaultPath : path)
                 .ContinueWith(
