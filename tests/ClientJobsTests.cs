@@ -181,6 +181,17 @@ namespace AlarmManager.Tests
                 Server.SendSourceServerDisconnect();
                 await lost;
                 Assert.Equal("Source Server is Disconnected", monitor.Message);
+
+                // A refresh starts the ticks again.
+                var back = Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((connected, at) => onUpdate(connected)), connected => connected);
+                monitor.RefreshConnectionStatus();
+                await back;
+
+                // A silence of over a minute (ticks held up while the app was suspended) is lost.
+                Server.Heartbeats = false;
+                await Task.Delay(1000); // a heartbeat already on its way
+                typeof(ConnectionMonitor).GetProperty("LastMessageAt").SetValue(monitor, DateTimeOffset.Now.AddSeconds(-65));
+                await Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((connected, at) => onUpdate(connected)), connected => !connected);
             }
             finally
             {

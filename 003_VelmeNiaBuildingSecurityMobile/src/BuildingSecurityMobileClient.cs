@@ -554,10 +554,11 @@ namespace VelmeNia.BuildingSecurity.Mobile
         {
             var result = "";
             var cookieContainer = new CookieContainer();
-            // An existing client is reused only if it already has a BaseUrl, and then the query
-            // goes to that base rather than to uri. Otherwise a one-off client with its own cookie
-            // container is built, so cookies from this probe never reach the main client.
-            var restClient = (client != null && client.BaseUrl != null)
+            // An existing client is reused only if it already has a BaseUrl on the same host, and
+            // then the query goes to that base rather than to uri. Otherwise a one-off client with
+            // its own cookie container is built, so cookies from this probe never reach the main
+            // client.
+            var restClient = (client != null && client.BaseUrl != null && client.BaseUrl.Host == uri.Host)
                                  ? client
                                  : new RestClient {
                                                       CookieContainer = cookieContainer,

@@ -53,12 +53,11 @@ namespace VelmeNia.BuildingSecurity.Mobile
         private void OnTick(object args)
         {
             // Each tick disposes the timer and creates a new one only if still connected. Once the
-            // link is marked lost, ticks stop, and RefreshConnectionStatus does not start them
-            // again.
+            // link is marked lost, ticks stop until RefreshConnectionStatus starts them again.
             StopTimer();
             if (IsConnected)
             {
-                if ((DateTimeOffset.Now - LastMessageAt).Seconds > 30 || (_getNetworkConnectionStatus != null && !_getNetworkConnectionStatus.Invoke()))
+                if ((DateTimeOffset.Now - LastMessageAt).TotalSeconds > 30 || (_getNetworkConnectionStatus != null && !_getNetworkConnectionStatus.Invoke()))
                 {
                     IsConnected = false;
                 }
@@ -110,6 +109,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
         {
             IsConnected = true;
             LastMessageAt = DateTimeOffset.Now;
+            StartTimer();
         }
         
 
@@ -136,6 +136,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
         }
         public void Dispose()
         {
+            StopTimer();
             if (_mobileClient == null)
             {
                 return;

@@ -66,10 +66,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
 		/// </summary>
 		private void OnUnauthorizationUpdate()
 		{
-			if (UnauthorizationUpdateReceived != null)
-			{
-				UnauthorizationUpdateReceived();
-			}
+			UnauthorizationUpdateReceived?.Invoke();
 		}
 		public void SubscribeForAlarmUpdates(Action<Alarm> onUpdate)
 		{
@@ -136,8 +133,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
 				// Ignore Timeout exception.
 				return;
 			}
-			if (SignalrDisconnectionUpdateReceived != null)
-				SignalrDisconnectionUpdateReceived();
+			SignalrDisconnectionUpdateReceived?.Invoke();
 		}
 		/// <summary>
 		/// Unknown channel names are dropped, and a payload is only deserialized when someone has
@@ -148,24 +144,19 @@ namespace VelmeNia.BuildingSecurity.Mobile
 			switch (channelName)
 			{
 				case ChannelName.AlarmChannel:
-					if (AlarmUpdateRecieved != null)
-						AlarmUpdateRecieved(JsonConvert.DeserializeObject<Alarm>(update.ToString()));
+					AlarmUpdateRecieved?.Invoke(JsonConvert.DeserializeObject<Alarm>(update.ToString()));
 					break;
 				case ChannelName.AccessMessageChannel:
-					if (CardholderUpdateRecieved != null)
-						CardholderUpdateRecieved(JsonConvert.DeserializeObject<AccessMessage>(JsonConvert.SerializeObject(update)));
+					CardholderUpdateRecieved?.Invoke(JsonConvert.DeserializeObject<AccessMessage>(JsonConvert.SerializeObject(update)));
 					break;
 				case ChannelName.ItemStausChannel:
-					if (ItemStatusUpdateRecieved != null)
-						ItemStatusUpdateRecieved(JsonConvert.DeserializeObject<ItemInstanceStatus>(JsonConvert.SerializeObject(update)));
+					ItemStatusUpdateRecieved?.Invoke(JsonConvert.DeserializeObject<ItemInstanceStatus>(JsonConvert.SerializeObject(update)));
 					break;
 				case ChannelName.HeartbeatChannelPushed:
-					if (HeartbeatChannelPushedUpdateReceived != null)
-						HeartbeatChannelPushedUpdateReceived(JsonConvert.DeserializeObject<DateTimeOffset>(JsonConvert.SerializeObject(update)));
+					HeartbeatChannelPushedUpdateReceived?.Invoke(JsonConvert.DeserializeObject<DateTimeOffset>(JsonConvert.SerializeObject(update)));
 					break;
 				case ChannelName.SourceServerDisconnect:
-					if (SourceServerDisconnectionUpdateReceived != null)
-						SourceServerDisconnectionUpdateReceived(JsonConvert.DeserializeObject<DateTimeOffset>(JsonConvert.SerializeObject(update)));
+					SourceServerDisconnectionUpdateReceived?.Invoke(JsonConvert.DeserializeObject<DateTimeOffset>(JsonConvert.SerializeObject(update)));
 					break;
 			}
 		}
