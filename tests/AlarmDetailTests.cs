@@ -226,6 +226,14 @@ namespace AlarmManager.Tests
             screen = await Pushed(A3, () => Server.ChangeAlarm(A3, state: AlarmState.Responding));
             Assert.Contains("vibrations: 1\n", screen);
             Assert.DoesNotContain("toast:", screen);
+
+            // Back closes it the same way.
+            Server.Failing = null;
+            RunUntil("row alarm_list 3", "AlarmDetailPriorityIndicatorBottom");
+            Assert.StartsWith("activity: AlarmListActivity\n", Run("back"));
+            Server.Failing = "alarmhistory";
+            screen = await Pushed(A3, () => Server.ChangeAlarm(A3, state: AlarmState.Acknowledged));
+            Assert.DoesNotContain("toast:", screen);
         }
     }
 }

@@ -397,6 +397,13 @@ namespace AlarmManager
             }
         }
 
+        public override void OnBackPressed()
+        {
+            // Back closes the screen as Up does, so it stops getting updates too.
+            MobileClient.UnSubscribeForAlarmUpdates(UpdateAlarmDetail);
+            base.OnBackPressed();
+        }
+
         public void OnTabReselected(ActionBar.Tab tab, FragmentTransaction ft) { }
 
         public async void OnTabSelected(ActionBar.Tab tab, FragmentTransaction ft)
