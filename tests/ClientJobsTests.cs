@@ -173,17 +173,18 @@ namespace AlarmManager.Tests
         {
             var client = await SignIn(ApplicationName.AlarmManager);
             var monitor = new ConnectionMonitor(client);
+            Task<bool> Tick(bool connected) => Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((isConnected, at) => onUpdate(isConnected)), isConnected => isConnected == connected);
             try
             {
                 await Live(client);
                 // Ticks come every 5 s; the first after the disconnect must say disconnected.
-                var lost = Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((connected, at) => onUpdate(connected)), connected => !connected);
+                var lost = Tick(false);
                 Server.SendSourceServerDisconnect();
                 await lost;
                 Assert.Equal("Source Server is Disconnected", monitor.Message);
 
                 // A refresh starts the ticks again.
-                var back = Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((connected, at) => onUpdate(connected)), connected => connected);
+                var back = Tick(true);
                 monitor.RefreshConnectionStatus();
                 await back;
 
@@ -191,7 +192,7 @@ namespace AlarmManager.Tests
                 Server.Heartbeats = false;
                 await Task.Delay(1000); // a heartbeat already on its way
                 typeof(ConnectionMonitor).GetProperty("LastMessageAt").SetValue(monitor, DateTimeOffset.Now.AddSeconds(-65));
-                await Next<bool>(onUpdate => monitor.SubscribeForConnectionStateChange((connected, at) => onUpdate(connected)), connected => !connected);
+                await Tick(false);
             }
             finally
             {

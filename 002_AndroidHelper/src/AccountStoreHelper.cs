@@ -50,8 +50,7 @@ namespace AndroidHelper
 
         private static bool PasswordExistsInAccountStoreService(Activity activity, string username, string password)
         {
-            var accountStore = AccountStore.Create(activity.BaseContext);
-            return accountStore.FindAccountsForService(AccountStoreService).Any(a => a.Username == username && a.Properties[LastSuccessfulPassword] == password);
+            return GetPasswordForUsername(activity, username) == password;
         }
     }
 }
