@@ -4,6 +4,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidHelper;
+using AlarmManager.Helpers;
 using VelmeNia.BuildingSecurity.Mobile;
 using VelmeNia.BuildingSecurity.Mobile.Models;
 using Newtonsoft.Json;
@@ -131,7 +132,7 @@ namespace AlarmManager
             FindViewById<TextView>(Resource.Id.AlarmDetailAlarmDescriptionText).Text = _alarm.Description;
             FindViewById<TextView>(Resource.Id.AlarmDetailAlarmStateText).Text = _alarm.AlarmStateDescription;
             FindViewById<TextView>(Resource.Id.AlarmDetailSourceStateText).Text = _alarm.SourceStateDescription;
-            FindViewById<TextView>(Resource.Id.AlarmDetailDateText).Text = _alarm.MessageDateTime.ToString("d MMMM yyyy h:mm tt");
+            FindViewById<TextView>(Resource.Id.AlarmDetailDateText).Text = _alarm.MessageDateTime.ToString(AlarmManagerHelper.DateFormat);
             FindViewById<TextView>(Resource.Id.AlarmDetailCategoryText).Text = _alarm.Category;
             
         }

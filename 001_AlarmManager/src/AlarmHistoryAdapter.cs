@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Views;
 using Android.Widget;
+using AlarmManager.Helpers;
 using VelmeNia.BuildingSecurity.Mobile.Models;
 
 namespace AlarmManager
@@ -34,7 +35,7 @@ namespace AlarmManager
             
             // Formats with the current culture, so month names and AM/PM follow the device
             // language.
-            convertView.FindViewById<TextView>(Resource.Id.textViewAlarmTimestamp).Text = alarm.AlarmTimestamp.ToString("d MMMM yyyy h:mm tt");
+            convertView.FindViewById<TextView>(Resource.Id.textViewAlarmTimestamp).Text = alarm.AlarmTimestamp.ToString(AlarmManagerHelper.DateFormat);
             convertView.FindViewById<TextView>(Resource.Id.textViewState).Text = alarm.AlarmState;
             convertView.FindViewById<TextView>(Resource.Id.textViewStatus).Text = alarm.AlarmStatus;
             convertView.FindViewById<TextView>(Resource.Id.textViewResponse).Text = alarm.Response;

@@ -170,7 +170,7 @@ namespace AlarmManager
 			var view = _context.LayoutInflater.Inflate(Resource.Layout.ListViewItem, null);
 
 			var alarm = _filteredAlarms[position];
-			view.FindViewById<TextView>(Resource.Id.AlarmTime).Text = alarm.MessageDateTime.ToString("d MMMM yyyy h:mm tt");
+			view.FindViewById<TextView>(Resource.Id.AlarmTime).Text = alarm.MessageDateTime.ToString(AlarmManagerHelper.DateFormat);
 			view.FindViewById<TextView>(Resource.Id.AlarmSource).Text = alarm.SourceStateDescription;
 			view.FindViewById<TextView>(Resource.Id.AlarmDescription).Text = alarm.Description;
 

@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using VelmeNia.BuildingSecurity.Mobile;
+using VelmeNia.BuildingSecurity.Mobile.Utility;
 
 namespace AlarmManager
 {
@@ -15,8 +16,8 @@ namespace AlarmManager
     {
         protected override void OnCreate(Bundle bundle)
         {
-            AppName = "AlarmManager";
-            AppTitle = base.GetString(2131361823);
+            AppName = ApplicationName.AlarmManager;
+            AppTitle = base.GetString(Resource.String.AppTitle);
             VersionName = PackageManager.GetPackageInfo(PackageName, 0).VersionName;
             MinimumPermission = "CanViewAlarmMonitor";
             // The four settings above are assigned before base.OnCreate so the shared sign-in

@@ -13,6 +13,7 @@ using Java.Lang;
 using Java.Util;
 using VelmeNia.BuildingSecurity.Mobile;
 using VelmeNia.BuildingSecurity.Mobile.Models;
+using VelmeNia.BuildingSecurity.Mobile.Utility;
 namespace AndroidHelper
 {
     public abstract class SigninActivity : Activity
@@ -117,15 +118,15 @@ namespace AndroidHelper
             string name = null;
             switch (AppName)
             {
-                case "AlarmManager":
+                case ApplicationName.AlarmManager:
                     name = GetString(Resource.String.AlarmManager);
                     break;
 
-                case "DoorControl":
+                case ApplicationName.DoorControl:
                     name = GetString(Resource.String.DoorControl);
                     break;
 
-                case "IDViewer":
+                case ApplicationName.IdViewer:
                     name = GetString(Resource.String.IdViewer);
                     break;
             }

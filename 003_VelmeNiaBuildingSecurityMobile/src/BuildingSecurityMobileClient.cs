@@ -11,6 +11,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
 
     using VelmeNia.BuildingSecurity.Mobile.Enum;
     using VelmeNia.BuildingSecurity.Mobile.Models;
+    using VelmeNia.BuildingSecurity.Mobile.Utility;
 
     /// <summary>
     /// Wraps the server's REST API and its live update channel for one signed-in user. Most calls
@@ -233,14 +234,14 @@ namespace VelmeNia.BuildingSecurity.Mobile
         public async Task UnlockAllDoors()
         {
             // Sent to the "controller" item type as a whole, not to individual doors.
-            await ExecuteActionOnItemType("controller", "UnlockAllDoors");
+            await ExecuteActionOnItemType("controller", DoorsAction.UnlockAll);
         }
 
         public async Task LockAllDoors()
         {
             // Locking returns the controllers to normal operation; there is no separate lock
             // action.
-            await ExecuteActionOnItemType("controller", "ReturnToNormalOperation");
+            await ExecuteActionOnItemType("controller", DoorsAction.LockAll);
         }
 
         public void SubscribeForItemStatusUpdates(Action<ItemInstanceStatus> onUpdate)
@@ -262,7 +263,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
             // A positive duration gives a timed override with the minutes as a string parameter,
             // so 15 sends overrideDuration = "15". Zero or a negative value uses
             // UnlockForAccessTime with no parameters.
-            var action = (minutesToUnlock > 0) ? "OverrideTimed" : "UnlockForAccessTime";
+            var action = (minutesToUnlock > 0) ? DoorAction.OverrideTimed : DoorAction.UnlockForAccessTime;
             var input = (minutesToUnlock > 0)
                             ? new ItemActionRequest {
                                                         parameters = new[] {
@@ -284,7 +285,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
         public async Task LockDoor(string id)
         {
             // Locking a single door likewise returns it to normal operation.
-            await ExecuteItemAction(id, "ReturnToNormalOperation");
+            await ExecuteItemAction(id, DoorAction.ReturnToNormalOperation);
         }
 
         #endregion
@@ -312,12 +313,12 @@ namespace VelmeNia.BuildingSecurity.Mobile
             {
                 // The consolidated entry is matched on StatusId, while the security colour entry
                 // below is matched on StateId. A missing entry yields an empty string.
-                var itemConsolidatedStatus = itemStatus.Statuses.FirstOrDefault(status => status.StatusId == "Consolidated");
+                var itemConsolidatedStatus = itemStatus.Statuses.FirstOrDefault(status => status.StatusId == ItemStatus.Consolidated);
                 var itemConsolidatedStatusDisplayableStatus = itemConsolidatedStatus != null
                                                                   ? itemConsolidatedStatus.DisplayableStatus
                                                                   : string.Empty;
 
-                var itemSecurityColorState = itemStatus.Statuses.FirstOrDefault(status => status.StateId == "SecurityColor");
+                var itemSecurityColorState = itemStatus.Statuses.FirstOrDefault(status => status.StateId == ItemStatus.SecurityColor);
                 var itemSecurityColorStateText = itemSecurityColorState != null
                                                      ? itemSecurityColorState.StateText
                                                      : string.Empty;
