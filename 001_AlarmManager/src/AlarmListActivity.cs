@@ -50,14 +50,12 @@ namespace AlarmManager
 			_swipeRefreshLayout = FindViewById<SwipeRefreshLayout>(Resource.Id.swipeLayout);
 			// A failed or cancelled fetch falls back to the current (initially empty) dictionary,
 			// so the screen still opens with no alarms instead of throwing.
-			var alarmsTask = MobileClient.GetAlarms().ContinueWith(t => t.IsFaulted || t.IsCanceled
+			_alarmData = await MobileClient.GetAlarms().ContinueWith(t => t.IsFaulted || t.IsCanceled
 			                                                              ? _alarmData :
 			                                                              t.Result.Data.ToDictionary(x => x.Id));
-            _alarmData = await alarmsTask;
 
-			var alarmDisplayOptionsTask = MobileClient.GetAlarmDisplayOptions().ContinueWith(t => t.IsFaulted || t.IsCanceled
+			_alarmDisplayOptions = await MobileClient.GetAlarmDisplayOptions().ContinueWith(t => t.IsFaulted || t.IsCanceled
                                                                   ? _alarmDisplayOptions : t.Result);
-            _alarmDisplayOptions = await alarmDisplayOptionsTask;
             // The adapter reads display options from a static field, so it must be set before any
             // adapter is created by the tab setup below.
             AlarmsAdapter.AlarmDisplayOptions = _alarmDisplayOptions;
@@ -82,10 +80,8 @@ namespace AlarmManager
             _swipeRefreshLayout.Refresh += HandleRefresh;
             _swipeRefreshLayout.SetColorScheme(Resource.Color.red, Resource.Color.white, Resource.Color.red, Resource.Color.white);
 
-            var predefinedResponsesTask = MobileClient.GetPredefinedResponses().ContinueWith(t => t.IsFaulted || t.IsCanceled
+            _alarmResponses = await MobileClient.GetPredefinedResponses().ContinueWith(t => t.IsFaulted || t.IsCanceled
                                                                           ? _alarmResponses : t.Result.ToList());
-
-            _alarmResponses = await predefinedResponsesTask;
 
             // Subscriptions start only after the alarms, options and responses have loaded, so
             // pushed updates are applied to populated data.
@@ -320,7 +316,7 @@ namespace AlarmManager
             var adapter = new AlarmsAdapter(this,
                                             _alarmData.Values.ToList(),
                                             _selectedAlarms,
-                                            new Action<HashSet<Guid>, HashSet<Guid>>(OnAlarmsSelected),
+                                            OnAlarmsSelected,
                                             _searchText,
                                             IsAllTabSelected(tab),
                                             IsPendingTabSelected(tab),
@@ -469,7 +465,7 @@ namespace AlarmManager
                 if (alarmsToReply.Any())
                 {
                     RunOnUiThread(() => ProgressIndicator.Show(this));
-                    await MobileClient.RespondToAlarms((IEnumerable<Alarm>)alarmsToReply.ToList(), resp)
+                    await MobileClient.RespondToAlarms(alarmsToReply.ToList(), resp)
                                       .ContinueWith(t =>
                                       {
                                           RunOnUiThread(() => ProgressIndicator.Hide(this));

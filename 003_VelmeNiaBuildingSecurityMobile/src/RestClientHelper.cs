@@ -53,8 +53,8 @@ namespace VelmeNia.BuildingSecurity.Mobile
         /// </summary>
         public static bool IsSuccesful(this IRestResponse response)
         {
-            return (int)response.StatusCode == (int)HttpStatusCode.OK ||
-                   (int)response.StatusCode == (int)HttpStatusCode.NoContent;
+            return response.StatusCode == HttpStatusCode.OK ||
+                   response.StatusCode == HttpStatusCode.NoContent;
         }
 
         public static Models.SigninStatus SigninStatus(this IRestResponse response)
@@ -66,7 +66,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
 
             // 404 is reported as ServerNotFound. Every other non-success code, 500 included, is
             // reported as Unauthorized.
-            if ((int)response.StatusCode == (int)HttpStatusCode.NotFound)
+            if (response.StatusCode == HttpStatusCode.NotFound)
             {
                 return Models.SigninStatus.ServerNotFound;
             }
@@ -132,7 +132,7 @@ namespace VelmeNia.BuildingSecurity.Mobile
 
                 // Subscribers are raised before the throw, so they run even when the caller
                 // catches the exception.
-                if ((int)response.Result.StatusCode == (int)HttpStatusCode.Unauthorized)
+                if (response.Result.StatusCode == HttpStatusCode.Unauthorized)
                 {
                     UnauthorizationUpdateReceived?.Invoke();
                     throw new AuthenticationRequiredException(response.Result.StatusDescription);
