@@ -31,15 +31,15 @@ namespace AlarmManager
             
             // Reads from the same list handed to the base adapter, so changes to that list show
             // here only after the adapter is notified.
-            AlarmHistoryEntry alarm = _items[position];
+            AlarmHistoryEntry entry = _items[position];
             
             // Formats with the current culture, so month names and AM/PM follow the device
             // language.
-            convertView.FindViewById<TextView>(Resource.Id.textViewAlarmTimestamp).Text = alarm.AlarmTimestamp.ToString(AlarmManagerHelper.DateFormat);
-            convertView.FindViewById<TextView>(Resource.Id.textViewState).Text = alarm.AlarmState;
-            convertView.FindViewById<TextView>(Resource.Id.textViewStatus).Text = alarm.AlarmStatus;
-            convertView.FindViewById<TextView>(Resource.Id.textViewResponse).Text = alarm.Response;
-            convertView.FindViewById<TextView>(Resource.Id.textViewOperatorName).Text = alarm.OperatorName;
+            convertView.FindViewById<TextView>(Resource.Id.textViewAlarmTimestamp).Text = entry.AlarmTimestamp.ToString(AlarmManagerHelper.DateFormat);
+            convertView.FindViewById<TextView>(Resource.Id.textViewState).Text = entry.AlarmState;
+            convertView.FindViewById<TextView>(Resource.Id.textViewStatus).Text = entry.AlarmStatus;
+            convertView.FindViewById<TextView>(Resource.Id.textViewResponse).Text = entry.Response;
+            convertView.FindViewById<TextView>(Resource.Id.textViewOperatorName).Text = entry.OperatorName;
             
             return convertView;
         }

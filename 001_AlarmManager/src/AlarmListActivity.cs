@@ -247,13 +247,13 @@ namespace AlarmManager
         {
             MenuInflater.Inflate(Resource.Menu.main_menu, menu);
             var item = menu.FindItem(Resource.Id.action_search);
-            var sr = MenuItemCompat.GetActionView(item).JavaCast<SearchView>();
-            sr.QueryTextChange += sr_QueryTextChange;
+            var searchView = MenuItemCompat.GetActionView(item).JavaCast<SearchView>();
+            searchView.QueryTextChange += searchView_QueryTextChange;
             // Returns the result of OnPrepareOptionsMenu rather than OnCreateOptionsMenu.
             return base.OnPrepareOptionsMenu(menu);
         }
 
-        void sr_QueryTextChange(object sender, SearchView.QueryTextChangeEventArgs e)
+        void searchView_QueryTextChange(object sender, SearchView.QueryTextChangeEventArgs e)
         {
             // Search events can fire before the first adapter exists; those are ignored.
             if (_listView == null || _listView.Adapter == null) return;

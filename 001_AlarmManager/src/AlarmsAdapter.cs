@@ -202,7 +202,7 @@ namespace AlarmManager
 			{
 				// The lambda captures this row's alarm; it toggles membership in the shared
 				// SelectedAlarms set.
-				image.Click += (param0, param1) =>
+				image.Click += (obj, e) =>
 				{
 					if (SelectedAlarms.Contains(alarm.Id))
 					{

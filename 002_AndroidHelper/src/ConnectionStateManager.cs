@@ -122,14 +122,14 @@ namespace AndroidHelper
                 // Create text view for message
                 var message = new TextView(_context);
                 message.SetTextColor(Color.White);
-                var relativeLayout = new RelativeLayout.LayoutParams(
+                var messageLayoutParams = new RelativeLayout.LayoutParams(
                     ViewGroup.LayoutParams.WrapContent,
                     ViewGroup.LayoutParams.WrapContent) { LeftMargin = 5, TopMargin = -5 };
-                relativeLayout.AddRule(!Utility.IsLanguageRTL() ? LayoutRules.LeftOf : LayoutRules.RightOf, closeButton.Id);
-                relativeLayout.AddRule(!Utility.IsLanguageRTL() ? LayoutRules.RightOf : LayoutRules.LeftOf, warningIcon.Id);
-                relativeLayout.AddRule(LayoutRules.CenterInParent);
+                messageLayoutParams.AddRule(!Utility.IsLanguageRTL() ? LayoutRules.LeftOf : LayoutRules.RightOf, closeButton.Id);
+                messageLayoutParams.AddRule(!Utility.IsLanguageRTL() ? LayoutRules.RightOf : LayoutRules.LeftOf, warningIcon.Id);
+                messageLayoutParams.AddRule(LayoutRules.CenterInParent);
 
-                message.LayoutParameters = relativeLayout;
+                message.LayoutParameters = messageLayoutParams;
                 var format = (DateTime.Now.Date - _lastUpdatedTime.Date).Days > 0 ? DateTimeFormat : TimeStampFormat;
                 message.Text = string.Format(
                     _context.GetString(Resource.String.DisconnectionMessage) + " {0}. {1}",
